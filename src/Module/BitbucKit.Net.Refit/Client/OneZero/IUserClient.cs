@@ -21,7 +21,7 @@ namespace BitbucKit.Net.Refit.Client.OneZero
         /// <param name="userAgent">the UserAgent HTTP header</param>
         /// <returns>Task of string</returns>
         [Get("/user/follows")]
-        Task<IEnumerable<string>> GetFollowsJson([Header("UserAgent")] string userAgent);
+        Task<string> GetFollowsJson([Header("UserAgent")] string userAgent);
 
         /// <summary>
         ///     Gets a list of the privileges of the authenticated user

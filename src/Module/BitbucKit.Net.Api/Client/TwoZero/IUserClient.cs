@@ -1,0 +1,10 @@
+namespace BitbucKit.Net.Api.Client.TwoZero
+{
+    using System.Threading.Tasks;
+    using BitbucKit.Net.Api.Model.TwoZero;
+
+    public interface IUserClient
+    {
+        Task<UserProfile> GetProfile();
+    }
+}
