@@ -88,7 +88,7 @@ app.MapGet("/2.0/repositories/{owner}", (HttpRequest request, string owner, int?
 app.MapGet("/2.0/repositories/{owner}/{slug}", (string owner, string slug) =>
 {
     lock (gate)
-        return FindRepository(owner + "/" + slug) is { } found ? Results.Ok(found.DeepClone()) : Results.NotFound();
+        return FindRepository(owner + "/" + slug) is { } found ? Results.Ok(found) : Results.NotFound();
 });
 
 // The body arrives as "Content-Type: application/json;", so it is read as it is rather than bound.
@@ -113,7 +113,7 @@ app.MapPost("/2.0/repositories/{owner}/{slug}", async (HttpRequest request, stri
         if (FindRepository(owner + "/" + slug) != null)
             return Results.BadRequest(new { error = new { message = "Repository with this Slug and Owner already exists." } });
         repositories.Add(repository);
-        return Results.Ok(repository.DeepClone());
+        return Results.Ok(repository);
     }
 });
 

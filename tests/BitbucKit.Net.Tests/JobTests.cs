@@ -1,9 +1,11 @@
 namespace BitbucKit.Net.Tests
 {
+    using System;
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
     using System.Net;
+    using System.Net.Http;
     using System.Net.Http.Headers;
     using System.Text.Json;
     using System.Threading.Tasks;
@@ -15,9 +17,10 @@ namespace BitbucKit.Net.Tests
     using OneZero = BitbucKit.Net.Refit.Client.OneZero;
     using TwoZero = BitbucKit.Net.Refit.Client.TwoZero;
 
-    /// <summary>One test a job (J1 to J10 of JOBS.md), through the library as a caller uses it.</summary>
-    [Collection(StandInCollection.Name)]
-    public class JobTests
+    /// <summary>
+    ///     One test a job (J1 to J10 of JOBS.md), through the library as a caller uses it, then its guards and error paths.
+    /// </summary>
+    public class JobTests : IClassFixture<StandInServer>
     {
         private const string UserAgent = "BitbucKit.Net.Tests";
         private readonly StandInServer server;
@@ -170,6 +173,43 @@ namespace BitbucKit.Net.Tests
             var profile = await users.GetProfile("bob");
 
             Assert.Equal("Bob Rabbit", profile.DisplayName);
+        }
+
+        [Fact]
+        public async Task NullArguments_ThrowArgumentNullException_NamingTheArgument()
+        {
+            Assert.Equal("baseUrl",
+                Assert.Throws<ArgumentNullException>(() => new OneZero.UserClient((string)null, UserAgent)).ParamName);
+            Assert.Equal("client",
+                Assert.Throws<ArgumentNullException>(() => new TwoZero.UsersClient((HttpClient)null, UserAgent)).ParamName);
+            Assert.Equal("getSchemeAndToken",
+                Assert.Throws<ArgumentNullException>(() => new AuthenticatedHttpClientHandler(null)).ParamName);
+            Assert.Equal("requestParameters",
+                (await Assert.ThrowsAsync<ArgumentNullException>(() =>
+                    new RepositoriesClient(server.Root + "/2.0", UserAgent).Get("alice", (CollectionRequestParameters)null))).ParamName);
+        }
+
+        [Fact]
+        public async Task ABaseUrlWithATrailingSlash_StillReachesThePath()
+        {
+            var users = new TwoZero.UsersClient(server.Root + "/2.0/", UserAgent);
+
+            Assert.Equal("alice", (await users.GetProfile("alice")).Username);
+        }
+
+        [Fact]
+        public async Task AnUnknownRepositoryOrUser_SurfacesAsApiException404()
+        {
+            var repository = await Assert.ThrowsAsync<ApiException>(() =>
+                new RepositoriesClient(server.Root + "/2.0", UserAgent).Get("alice", "no-such-repository"));
+            var user = await Assert.ThrowsAsync<ApiException>(() =>
+                new TwoZero.UsersClient(server.Root + "/2.0", UserAgent).GetProfile("nobody"));
+            var legacyUser = await Assert.ThrowsAsync<ApiException>(() =>
+                new OneZero.UsersClient(server.Root + "/1.0", UserAgent).GetPrivileges("nobody"));
+
+            Assert.Equal(HttpStatusCode.NotFound, repository.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, user.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, legacyUser.StatusCode);
         }
     }
 }

@@ -6,7 +6,6 @@ namespace BitbucKit.Net.Tests
     using System.Net.Http;
     using System.Net.Sockets;
     using System.Threading.Tasks;
-    using Xunit;
 
     /// <summary>
     ///     Runs the stand-in Bitbucket API (stubs/BitbucketApi) as a real process on a free loopback port.
@@ -54,11 +53,5 @@ namespace BitbucKit.Net.Tests
             process.Kill(true);
             process.Dispose();
         }
-    }
-
-    [CollectionDefinition(Name)]
-    public class StandInCollection : ICollectionFixture<StandInServer>
-    {
-        public const string Name = "stand-in Bitbucket API";
     }
 }
