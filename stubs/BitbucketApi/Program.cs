@@ -34,7 +34,8 @@ app.MapGet("/1.0/user/follows", (HttpRequest request) =>
     if (caller == null) return Results.Unauthorized();
     lock (gate)
         return Results.Ok(caller["follows"]!.AsArray().Select(f => FindRepository(Text(f))).Where(r => r != null)
-            .Select(r => new { owner = Text(r!["full_name"]).Split('/')[0], slug = Text(r["full_name"]).Split('/')[1], name = Text(r["name"]) })
+            .Select(r => (fullName: Text(r!["full_name"]).Split('/'), name: Text(r["name"])))
+            .Select(r => new { owner = r.fullName[0], slug = r.fullName[1], r.name })
             .ToList());
 });
 
