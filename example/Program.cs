@@ -7,7 +7,7 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using BitbucKit.Net.Api.Model.TwoZero;
 using BitbucKit.Net.Refit;
-using BitbucKit.Refit.Client.TwoZero;
+using BitbucKit.Net.Refit.Client.TwoZero;
 using OneZero = BitbucKit.Net.Refit.Client.OneZero;
 using TwoZero = BitbucKit.Net.Refit.Client.TwoZero;
 

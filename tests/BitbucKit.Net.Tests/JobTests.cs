@@ -11,7 +11,7 @@ namespace BitbucKit.Net.Tests
     using System.Threading.Tasks;
     using BitbucKit.Net.Api.Model.TwoZero;
     using BitbucKit.Net.Refit;
-    using BitbucKit.Refit.Client.TwoZero;
+    using BitbucKit.Net.Refit.Client.TwoZero;
     using global::Refit;
     using Xunit;
     using OneZero = BitbucKit.Net.Refit.Client.OneZero;

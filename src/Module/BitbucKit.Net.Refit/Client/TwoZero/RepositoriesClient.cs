@@ -1,4 +1,4 @@
-namespace BitbucKit.Refit.Client.TwoZero
+namespace BitbucKit.Net.Refit.Client.TwoZero
 {
     using System;
     using System.Net.Http;
