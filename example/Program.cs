@@ -7,7 +7,6 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using BitbucKit.Net.Api.Model.TwoZero;
 using BitbucKit.Net.Refit;
-using BitbucKit.Net.Refit.Client.TwoZero;
 using OneZero = BitbucKit.Net.Refit.Client.OneZero;
 using TwoZero = BitbucKit.Net.Refit.Client.TwoZero;
 
@@ -38,7 +37,7 @@ async Task<T> Show<T>(string job, Func<Task<T>> call)
 var oneZero = new BitbucketOneZeroClient(root + "/1.0", getSchemeAndToken);
 var twoZero = new BitbucketTwoZeroClient(root + "/2.0", getSchemeAndToken);
 var user = new OneZero.UserClient(Authenticated(root + "/1.0"), userAgent);
-var repositories = new RepositoriesClient(Authenticated(root + "/2.0"), userAgent);
+var repositories = new TwoZero.RepositoriesClient(Authenticated(root + "/2.0"), userAgent);
 
 await Show("J1/J2 the token's user, through BitbucketTwoZeroClient", () => twoZero.UserClient.GetJson(userAgent));
 await Show("J1/J2 the token's followed repositories, through BitbucketOneZeroClient",

@@ -11,7 +11,6 @@ namespace BitbucKit.Net.Tests
     using System.Threading.Tasks;
     using BitbucKit.Net.Api.Model.TwoZero;
     using BitbucKit.Net.Refit;
-    using BitbucKit.Net.Refit.Client.TwoZero;
     using global::Refit;
     using Xunit;
     using OneZero = BitbucKit.Net.Refit.Client.OneZero;
@@ -108,7 +107,7 @@ namespace BitbucKit.Net.Tests
         [Fact]
         public async Task J6_AnOwnersRepositories_APageAtATime_WithQueryAndSort()
         {
-            var repositories = new RepositoriesClient(server.Authenticated("/2.0", "carol-token"), UserAgent);
+            var repositories = new TwoZero.RepositoriesClient(server.Authenticated("/2.0", "carol-token"), UserAgent);
             foreach (var slug in new[] { "banana", "apple", "cherry" })
                 await repositories.Post("carol", slug, new Repository { Scm = "git" });
 
@@ -128,7 +127,7 @@ namespace BitbucKit.Net.Tests
         [Fact]
         public async Task J7_OneRepository()
         {
-            var repositories = new RepositoriesClient(server.Root + "/2.0", UserAgent);
+            var repositories = new TwoZero.RepositoriesClient(server.Root + "/2.0", UserAgent);
 
             var repository = await repositories.Get("alice", "croquet");
 
@@ -141,7 +140,7 @@ namespace BitbucKit.Net.Tests
         [Fact]
         public async Task J8_CreateARepository_ThenFindIt()
         {
-            var repositories = new RepositoriesClient(server.Authenticated("/2.0", "alice-token"), UserAgent);
+            var repositories = new TwoZero.RepositoriesClient(server.Authenticated("/2.0", "alice-token"), UserAgent);
 
             var created = await repositories.Post("alice", "looking-glass",
                 new Repository { Description = "Through it", Scm = "git", IsPrivate = true });
@@ -186,7 +185,7 @@ namespace BitbucKit.Net.Tests
                 Assert.Throws<ArgumentNullException>(() => new AuthenticatedHttpClientHandler(null)).ParamName);
             Assert.Equal("requestParameters",
                 (await Assert.ThrowsAsync<ArgumentNullException>(() =>
-                    new RepositoriesClient(server.Root + "/2.0", UserAgent).Get("alice", (CollectionRequestParameters)null))).ParamName);
+                    new TwoZero.RepositoriesClient(server.Root + "/2.0", UserAgent).Get("alice", (CollectionRequestParameters)null))).ParamName);
         }
 
         [Fact]
@@ -201,7 +200,7 @@ namespace BitbucKit.Net.Tests
         public async Task AnUnknownRepositoryOrUser_SurfacesAsApiException404()
         {
             var repository = await Assert.ThrowsAsync<ApiException>(() =>
-                new RepositoriesClient(server.Root + "/2.0", UserAgent).Get("alice", "no-such-repository"));
+                new TwoZero.RepositoriesClient(server.Root + "/2.0", UserAgent).Get("alice", "no-such-repository"));
             var user = await Assert.ThrowsAsync<ApiException>(() =>
                 new TwoZero.UsersClient(server.Root + "/2.0", UserAgent).GetProfile("nobody"));
             var legacyUser = await Assert.ThrowsAsync<ApiException>(() =>

@@ -5,7 +5,6 @@ namespace BitbucKit.Net.Refit.Client.TwoZero
     using System.Threading.Tasks;
     using BitbucKit.Net.Api.Client.TwoZero;
     using BitbucKit.Net.Api.Model.TwoZero;
-    using BitbucKit.Net.Refit.Client.TwoZero;
     using global::Refit;
 
     public class RepositoriesClient : IRepositoriesClient
