@@ -38,7 +38,7 @@ namespace BitbucKit.Net.Refit.Client.TwoZero
 
         #endregion
 
-        #region " IRepository's Members "
+        #region " IRepositoriesClient's Members "
 
         public Task<BitbucketEntityCollection<Repository>> Get(string owner)
         {
